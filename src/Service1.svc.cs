@@ -102,7 +102,7 @@ namespace GRP_Premium
 
                 htParams.Clear();
                 htParams.Add("@Id", iLogId2);
-                htParams.Add("@ResMessage", responseResult2.ToString());
+                htParams.Add("@ResMessage", responseResult2?.ToString());
                 objDAL.execute_sprc("SP_UpdateLogs", htParams);
 
                 if (responseResult2 == null)
@@ -162,7 +162,7 @@ namespace GRP_Premium
                             // from the last such relation that has a mailing contact.
                             if (relations.role.ToUpper().Equals("POLICY-HOL"))
                             {
-                                foreach (var item in relations.party?.contactDetails)
+                                foreach (var item in relations.party?.contactDetails ?? new List<ContactDetail>())
                                 {
                                     // Only the first Mailing/Communication contact of each holder
                                     // is used.
@@ -177,7 +177,7 @@ namespace GRP_Premium
                                 {
                                     // Members are matched to the holder by party code, with an
                                     // exact, case-sensitive comparison.
-                                    if (item.member_code.Equals(relations.party.partyCode))
+                                    if (item.member_code.Equals(relations.party?.partyCode))
                                     {
                                         item.is_Proposer = "Y";
                                         foundProposer = true;
@@ -197,8 +197,8 @@ namespace GRP_Premium
                                 {
                                     MemberGetRealtimePremium mm = new MemberGetRealtimePremium();
                                     mm.member_no = (req.memberGetRealtimePremium.Count + 1).ToString();
-                                    mm.member_code = relations.party.partyCode;
-                                    mm.member_Name = relations.party.fullName;
+                                    mm.member_code = relations.party?.partyCode;
+                                    mm.member_Name = relations.party?.fullName;
                                     mm.is_Proposer = "Y";
                                     req.memberGetRealtimePremium.Add(mm);
                                     break;
@@ -237,8 +237,8 @@ namespace GRP_Premium
                         Athena_Req athenaReq = new Athena_Req();
                         athenaReq.acc_no = req.policyno;
                         // Only "fail", in any case, maps to "P". Every other status, whatever its
-                        // text, maps to "C".
-                        if (req.paymentstatus.ToLower().Equals("fail"))
+                        // text, and a missing one map to "C".
+                        if ("fail".Equals(req.paymentstatus?.ToLower()))
                         {
                             athenaReq.data_status = "P";
                         }
@@ -363,7 +363,7 @@ namespace GRP_Premium
         {
             if (date == null)
             {
-                return DateTime.Now.ToString("dd/MM/yyyy");
+                return DateTime.Now.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture);
             }
             else
             {
@@ -376,7 +376,7 @@ namespace GRP_Premium
                     //Not Date format yyyy-MM-dd
                     return date;
                 }
-                string dt = DateTime.Parse(date).ToString("dd/MM/yyyy");
+                string dt = DateTime.Parse(date).ToString("dd/MM/yyyy", CultureInfo.InvariantCulture);
                 return dt;
             }
         }

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.Net.Http;
 using System.Text;
@@ -19,7 +20,19 @@ namespace GRP_Premium.Tests
             Service1 service = new Service1();
             Assert.Equal("05/03/2024", service.ReturnDate("2024-03-05"));
             Assert.Equal("2024-3-5", service.ReturnDate("2024-3-5"));
-            Assert.Equal(DateTime.Now.ToString("dd/MM/yyyy"), service.ReturnDate(null));
+            Assert.Equal(DateTime.Now.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture), service.ReturnDate(null));
+            // A server culture whose date separator is not a slash gives the same forms.
+            CultureInfo culture = CultureInfo.CurrentCulture;
+            CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+            try
+            {
+                Assert.Equal("05/03/2024", service.ReturnDate("2024-03-05"));
+                Assert.Equal(DateTime.Now.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture), service.ReturnDate(null));
+            }
+            finally
+            {
+                CultureInfo.CurrentCulture = culture;
+            }
         }
     }
 
@@ -130,6 +143,20 @@ namespace GRP_Premium.Tests
             Assert.Equal("N", (string)members[0]["is_Proposer"]);
             Assert.Equal(new[] { "2", "PC1001", "Asha Rao", "Y" }, members[1].Select(p => (string)((JProperty)p).Value));
             Assert.Equal("C", (string)Body(call, "/athenapi")["data_status"]);
+
+            call = Post(Request("QU-1001", null, "PC1001"));
+            Assert.Equal("Success", call.Description);
+            Assert.Equal("C", (string)Body(call, "/athenapi")["data_status"]);
+        }
+
+        [Fact]
+        public void HoldersWithoutPartyOrContactDetails_DoNotStopTheForwarding()
+        {
+            // QU-1004 has a holder without party, then PC1004 without contact details.
+            Call call = Post(Request("QU-1004", "Fail", "PC1004"));
+
+            Assert.Equal("Success", call.Description);
+            Assert.Equal("Y", (string)Body(call, "/realtimePremium")["memberGetRealtimePremium"][0]["is_Proposer"]);
         }
 
         [Fact]
