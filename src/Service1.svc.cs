@@ -102,7 +102,7 @@ namespace GRP_Premium
 
                 htParams.Clear();
                 htParams.Add("@Id", iLogId2);
-                htParams.Add("@ResMessage", responseResult2?.ToString());
+                htParams.Add("@ResMessage", responseResult2);
                 objDAL.execute_sprc("SP_UpdateLogs", htParams);
 
                 if (responseResult2 == null)
@@ -115,15 +115,11 @@ namespace GRP_Premium
                 }
                 else
                 {
-                    GetEntity_Resp entityResp = new GetEntity_Resp();
-                    entityResp = new JavaScriptSerializer().Deserialize<GetEntity_Resp>(responseResult2);
+                    GetEntity_Resp entityResp = new JavaScriptSerializer().Deserialize<GetEntity_Resp>(responseResult2);
 
-                    EntityDetail entityDetail = new EntityDetail();
-                    entityDetail = entityResp.entityDetail;
-                    EntityDetails entityDetails = new EntityDetails();
-                    entityDetails = entityDetail.entityDetails;
-                    List<BasicdetailAttribute> basicdetailAttribute = new List<BasicdetailAttribute>();
-                    basicdetailAttribute = entityDetails.basicdetailAttribute;
+                    EntityDetail entityDetail = entityResp.entityDetail;
+                    EntityDetails entityDetails = entityDetail.entityDetails;
+                    List<BasicdetailAttribute> basicdetailAttribute = entityDetails.basicdetailAttribute;
                     // Only the first attribute with this name decides. If its value is empty the
                     // search stops, and the result is "Parent policy not found".
                     foreach (BasicdetailAttribute att in basicdetailAttribute)
@@ -154,8 +150,7 @@ namespace GRP_Premium
                             item.is_Proposer = "N";
                         }
 
-                        List<Relation> relation = new List<Relation>();
-                        relation = entityDetails.relations;
+                        List<Relation> relation = entityDetails.relations;
                         foreach (Relation relations in relation)
                         {
                             // Every POLICY-HOL relation is visited. The mobile and email kept come
@@ -208,10 +203,9 @@ namespace GRP_Premium
                         // The originally received number goes out as renewalquoteno, while
                         // policyno now holds the parent policy.
                         req.renewalquoteno = policyNum;
-                        JavaScriptSerializer js2 = new JavaScriptSerializer();
                         // This body is sent to every endpoint that is neither cancelCall nor
                         // athenapi, including the stop-call endpoints.
-                        var finalJson = js2.Serialize(req);
+                        var finalJson = js.Serialize(req);
 
                         #region cancelCall
 
@@ -226,8 +220,8 @@ namespace GRP_Premium
                         scheduler.ProposalNumber = policyNum;
                         scheduler.Email2 = string.Empty;
                         scheduler.Number1 = string.Empty;
-                        var clevertapJson = js2.Serialize(scheduler);
-                        var requestBodyJson = js2.Serialize(reqbody);
+                        var clevertapJson = js.Serialize(scheduler);
+                        var requestBodyJson = js.Serialize(reqbody);
                        
 
                         #endregion
@@ -246,7 +240,7 @@ namespace GRP_Premium
                         {
                             athenaReq.data_status = "C";
                         }
-                        var athenaJson = js2.Serialize(athenaReq);
+                        var athenaJson = js.Serialize(athenaReq);
 
                         #endregion
 
@@ -287,7 +281,7 @@ namespace GRP_Premium
 
                                 htParams.Clear();
                                 htParams.Add("@Id", iLogId4);
-                                htParams.Add("@ResMessage", responseResult.ToString());
+                                htParams.Add("@ResMessage", responseResult);
                                 // The downstream reply is kept only in the log. The caller is sent
                                 // the fixed status message below.
                                 objDAL.execute_sprc("SP_UpdateLogs", htParams);
@@ -320,7 +314,7 @@ namespace GRP_Premium
                 // that reaches here without an exception.
                 htParams.Clear();
                 htParams.Add("@Id", iLogId);
-                htParams.Add("@ResMessage", responseResult.ToString());
+                htParams.Add("@ResMessage", responseResult);
                 objDAL.execute_sprc("SP_UpdateLogs", htParams);
 
 
@@ -367,7 +361,7 @@ namespace GRP_Premium
             }
             else
             {
-                DateTime dy = new DateTime();
+                DateTime dy;
                 // The exact-format check comes first, so the Parse below only ever sees a string
                 // that already matched yyyy-MM-dd.
                 bool parsable = DateTime.TryParseExact(date, "yyyy-MM-dd", CultureInfo.InvariantCulture, DateTimeStyles.None, out dy);
@@ -376,8 +370,7 @@ namespace GRP_Premium
                     //Not Date format yyyy-MM-dd
                     return date;
                 }
-                string dt = DateTime.Parse(date).ToString("dd/MM/yyyy", CultureInfo.InvariantCulture);
-                return dt;
+                return DateTime.Parse(date).ToString("dd/MM/yyyy", CultureInfo.InvariantCulture);
             }
         }
     }
