@@ -73,7 +73,7 @@ namespace GRP_Premium
                 finalLst.Add("https://cloud-dev.ubona.com/customvisapp/external/insurer_health/stop-call");
             }
 
-            string responseResult2 = string.Empty;
+            string entityResult = string.Empty;
             bool isParentPolicyFound = false;
 
             #endregion
@@ -95,27 +95,27 @@ namespace GRP_Premium
                 htParams.Add("@RequestMessage", string.Empty);
                 // This is a second, separate log row for the getEntity call, completed with that
                 // call's raw response.
-                int iLogId2 = objDAL.execute_sprc_with_return("sp_TPA_InsertServiceLog", htParams);
+                int iEntityLogId = objDAL.execute_sprc_with_return("sp_TPA_InsertServiceLog", htParams);
 
 
-                objApiRequest.callApi_Get(url, ref responseResult2);
+                objApiRequest.callApi_Get(url, ref entityResult);
 
                 htParams.Clear();
-                htParams.Add("@Id", iLogId2);
-                htParams.Add("@ResMessage", responseResult2);
+                htParams.Add("@Id", iEntityLogId);
+                htParams.Add("@ResMessage", entityResult);
                 objDAL.execute_sprc("SP_UpdateLogs", htParams);
 
-                if (responseResult2 == null)
+                if (entityResult == null)
                 {
                     responseResult = "{\r\n  \"Response\":\r\n        {\r\n          \"Code\": \"0\",\r\n          \"Description\": \"Not getting response from getEntity\"\r\n        }\r\n}";
                 }
-                else if (responseResult2.Contains("\"entityDetail\":null"))
+                else if (entityResult.Contains("\"entityDetail\":null"))
                 {
                     responseResult = "{\r\n  \"Response\":\r\n        {\r\n          \"Code\": \"0\",\r\n          \"Description\": \"Not getting correct response from getEntity\"\r\n        }\r\n}";
                 }
                 else
                 {
-                    GetEntity_Resp entityResp = new JavaScriptSerializer().Deserialize<GetEntity_Resp>(responseResult2);
+                    GetEntity_Resp entityResp = new JavaScriptSerializer().Deserialize<GetEntity_Resp>(entityResult);
 
                     EntityDetail entityDetail = entityResp.entityDetail;
                     EntityDetails entityDetails = entityDetail.entityDetails;
@@ -150,14 +150,14 @@ namespace GRP_Premium
                             item.is_Proposer = "N";
                         }
 
-                        List<Relation> relation = entityDetails.relations;
-                        foreach (Relation relations in relation)
+                        List<Relation> relations = entityDetails.relations;
+                        foreach (Relation relation in relations)
                         {
                             // Every POLICY-HOL relation is visited. The mobile and email kept come
                             // from the last such relation that has a mailing contact.
-                            if (relations.role.ToUpper().Equals("POLICY-HOL"))
+                            if (relation.role.ToUpper().Equals("POLICY-HOL"))
                             {
-                                foreach (var item in relations.party?.contactDetails ?? new List<ContactDetail>())
+                                foreach (var item in relation.party?.contactDetails ?? new List<ContactDetail>())
                                 {
                                     // Only the first Mailing/Communication contact of each holder
                                     // is used.
@@ -172,7 +172,7 @@ namespace GRP_Premium
                                 {
                                     // Members are matched to the holder by party code, with an
                                     // exact, case-sensitive comparison.
-                                    if (item.member_code.Equals(relations.party?.partyCode))
+                                    if (item.member_code.Equals(relation.party?.partyCode))
                                     {
                                         item.is_Proposer = "Y";
                                         foundProposer = true;
@@ -186,16 +186,16 @@ namespace GRP_Premium
                         // members the new one is "4".
                         if (!foundProposer)
                         {
-                            foreach (Relation relations in relation)
+                            foreach (Relation relation in relations)
                             {
-                                if (relations.role.ToUpper().Equals("POLICY-HOL"))
+                                if (relation.role.ToUpper().Equals("POLICY-HOL"))
                                 {
-                                    MemberGetRealtimePremium mm = new MemberGetRealtimePremium();
-                                    mm.member_no = (req.memberGetRealtimePremium.Count + 1).ToString();
-                                    mm.member_code = relations.party?.partyCode;
-                                    mm.member_Name = relations.party?.fullName;
-                                    mm.is_Proposer = "Y";
-                                    req.memberGetRealtimePremium.Add(mm);
+                                    MemberGetRealtimePremium proposer = new MemberGetRealtimePremium();
+                                    proposer.member_no = (req.memberGetRealtimePremium.Count + 1).ToString();
+                                    proposer.member_code = relation.party?.partyCode;
+                                    proposer.member_Name = relation.party?.fullName;
+                                    proposer.is_Proposer = "Y";
+                                    req.memberGetRealtimePremium.Add(proposer);
                                     break;
                                 }
                             }
@@ -244,7 +244,7 @@ namespace GRP_Premium
 
                         #endregion
 
-                        int iLogId4 = 0;
+                        int iEndpointLogId = 0;
                         // The body sent to each endpoint is chosen by a substring of its URL. A
                         // failure on one endpoint is logged, and the loop goes on to the next.
                         for (var i = 0; i <  finalLst.Count; i++)
@@ -260,27 +260,27 @@ namespace GRP_Premium
                                 if ( finalLst[i].Contains("cancelCall"))
                                 {
                                     htParams.Add("@RequestMessage", requestBodyJson);
-                                    iLogId4 = objDAL.execute_sprc_with_return("sp_TPA_InsertServiceLog", htParams);
+                                    iEndpointLogId = objDAL.execute_sprc_with_return("sp_TPA_InsertServiceLog", htParams);
 
                                     objApiRequest.callApi( finalLst[i], requestBodyJson, ref responseResult);
                                 }
                                 else if ( finalLst[i].Contains("athenapi"))
                                 {
                                     htParams.Add("@RequestMessage", athenaJson);
-                                    iLogId4 = objDAL.execute_sprc_with_return("sp_TPA_InsertServiceLog", htParams);
+                                    iEndpointLogId = objDAL.execute_sprc_with_return("sp_TPA_InsertServiceLog", htParams);
 
                                     objApiRequest.callApi( finalLst[i], athenaJson, ref responseResult);
                                 }
                                 else
                                 {
                                     htParams.Add("@RequestMessage", finalJson);
-                                    iLogId4 = objDAL.execute_sprc_with_return("sp_TPA_InsertServiceLog", htParams);
+                                    iEndpointLogId = objDAL.execute_sprc_with_return("sp_TPA_InsertServiceLog", htParams);
 
                                     objApiRequest.callApi( finalLst[i], finalJson, ref responseResult);
                                 }
 
                                 htParams.Clear();
-                                htParams.Add("@Id", iLogId4);
+                                htParams.Add("@Id", iEndpointLogId);
                                 htParams.Add("@ResMessage", responseResult);
                                 // The downstream reply is kept only in the log. The caller is sent
                                 // the fixed status message below.
